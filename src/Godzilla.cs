@@ -50,7 +50,7 @@ namespace SSJ3Henry
             // throw.
             GameObject bodyPrefab = BodyCatalog.FindBodyPrefab("RobHenryBody");
 
-            Renderer[] renderer = bodyPrefab.GetComponentsInChildren<Renderer>(true);
+            Renderer[] renderers = bodyPrefab.GetComponentsInChildren<Renderer>(true);
             ModelSkinController modelSkinController = bodyPrefab.GetComponentInChildren<ModelSkinController>();
             GameObject gameObject = modelSkinController.gameObject;
             // Copies the Commando material so its shader and properties are reused, and the edits
@@ -84,7 +84,7 @@ namespace SSJ3Henry
                     defaultMaterial = mat,
                     defaultShadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On,
                     ignoreOverlays = false,
-                        renderer = renderer[0] // renderer of the material
+                        renderer = renderers[0] // renderer of the material
                     }
                 },
                 MeshReplacements = new SkinDef.MeshReplacement[]
@@ -92,7 +92,7 @@ namespace SSJ3Henry
                 new SkinDef.MeshReplacement
                     {
                         mesh = MainAssetBundle.LoadAsset<Mesh>("SSJ3Henry"),
-                        renderer = renderer[0] // renderer of the mesh
+                        renderer = renderers[0] // renderer of the mesh
                     }
                 },
                 ProjectileGhostReplacements = new SkinDef.ProjectileGhostReplacement[]
