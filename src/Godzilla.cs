@@ -52,7 +52,6 @@ namespace SSJ3Henry
 
             Renderer[] renderers = bodyPrefab.GetComponentsInChildren<Renderer>(true);
             ModelSkinController modelSkinController = bodyPrefab.GetComponentInChildren<ModelSkinController>();
-            GameObject gameObject = modelSkinController.gameObject;
             // Copies the Commando material so its shader and properties are reused, and the edits
             // below leave the Commando material untouched.
             Material mat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
@@ -70,7 +69,7 @@ namespace SSJ3Henry
                 Icon = MainAssetBundle.LoadAsset<Sprite>("portrait"), // skin icon
                 Name = "SSJ3", // skin name for name token
                 NameToken = "SSJ3", // skin name token
-                RootObject = gameObject, // root model object
+                RootObject = modelSkinController.gameObject, // root model object
                 BaseSkins = new SkinDef[]
                 {
                     modelSkinController.skins[0]
